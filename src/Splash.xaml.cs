@@ -1,0 +1,15 @@
+/*
+ * A splash window that only loads its XAML layout.
+ */
+using System.Windows;
+
+namespace SplitXPSMerge
+{
+	public partial class Splash : Window
+	{
+		public Splash()
+		{
+			this.InitializeComponent();
+		}
+	}
+}
