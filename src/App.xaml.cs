@@ -37,8 +37,9 @@ namespace SplitXPSMerge
 				{
 					mainWindow.Show ();
 
+					XpsDocument doc = null;
 					try {
-						XpsDocument doc = new XpsDocument(file, System.IO.FileAccess.Read);
+						doc = new XpsDocument(file, System.IO.FileAccess.Read);
 						FixedDocumentSequence fdSequence = doc.GetFixedDocumentSequence();
 
 						// A package with three documents adds three items, each paired with the
@@ -61,6 +62,9 @@ namespace SplitXPSMerge
 						System.Windows.MessageBox.Show ("You need administrator privileges.\n\nReported eror: " + ex.Message, messageBoxText, MessageBoxButton.OK, MessageBoxImage.Error);
 						return;
 					} catch (Exception x) {
+						// A package that opened but whose content could not be read is released.
+						if (doc != null)
+							doc.Close ();
 						_splash.Close();
 						string messageBoxText = "Split XPS Merge";
 						// LastIndexOf gives -1 when there is no backslash, so the whole path is
