@@ -57,19 +57,16 @@ namespace SplitXPSMerge
 
 					} catch (UnauthorizedAccessException ex) {
 						_splash.Close();
-						// Used as the message box caption.
-						string messageBoxText = "Split XPS Merge";
-						System.Windows.MessageBox.Show ("You need administrator privileges.\n\nReported eror: " + ex.Message, messageBoxText, MessageBoxButton.OK, MessageBoxImage.Error);
+						System.Windows.MessageBox.Show ("You need administrator privileges.\n\nReported eror: " + ex.Message, "Split XPS Merge", MessageBoxButton.OK, MessageBoxImage.Error);
 						return;
 					} catch (Exception x) {
 						// A package that opened but whose content could not be read is released.
 						if (doc != null)
 							doc.Close ();
 						_splash.Close();
-						string messageBoxText = "Split XPS Merge";
 						// LastIndexOf gives -1 when there is no backslash, so the whole path is
 						// shown; "C:\docs\a.xps" shows "a.xps".
-						System.Windows.MessageBox.Show ("Cannot open the file: " + file.Substring (file.LastIndexOf ('\\') + 1) + ". The file may already in use, or it may be corrupt.\n\nReported error: " + x.Message, messageBoxText, MessageBoxButton.OK, MessageBoxImage.Warning);
+						System.Windows.MessageBox.Show ("Cannot open the file: " + file.Substring (file.LastIndexOf ('\\') + 1) + ". The file may already in use, or it may be corrupt.\n\nReported error: " + x.Message, "Split XPS Merge", MessageBoxButton.OK, MessageBoxImage.Warning);
 						// Returning here leaves the remaining paths unopened.
 						return;
 					}
