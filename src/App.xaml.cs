@@ -49,8 +49,8 @@ namespace SplitXPSMerge
 
 							mainWindow.source.Items.Add (item);
 							mainWindow.menuFileSave.IsEnabled = true;
-							mainWindow.DesPageMenu1.IsEnabled = true;
-							mainWindow.DestPageMenu2.IsEnabled = true;
+							mainWindow.menuDestPageUp.IsEnabled = true;
+							mainWindow.menuDestPageDown.IsEnabled = true;
 
 							_splash.Close();
 						}
